@@ -28,9 +28,8 @@ namespace AppsApiWrapper
         }
 
         /// <summary>
-        /// The WebClient is disposed as soon as the using block ends and no download is started
-        /// here, so the completion handler and callback are only reached through the catch, which
-        /// reports false.
+        /// Starts downloading the same page as the blocking check; the callback gets true when the
+        /// download completes with data, and false on any error.
         /// </summary>
         public static void TestInternetAvailabilityAsync(Action<bool> callback)
         {
@@ -46,6 +45,7 @@ namespace AppsApiWrapper
                                                         if (success) InternetAvailableAsOf = DateTime.Now;
                                                         callback(success);
                                                     };
+                    wc.DownloadDataAsync(new Uri("http://www.google.com"));
                 }
             }
             catch { callback(false); }
@@ -557,8 +557,7 @@ namespace AppsApiWrapper
             DebugOutput.WriteLine("Request JSON", Encoding.UTF8.GetString(data));
             
             Uri fullUri = new Uri(string.Format("{0}/{1}", uri, methodName));
-            // Only the base service address is logged here, not fullUri.
-            DebugOutput.WriteLine("Full Uri Address", uri.ToString());
+            DebugOutput.WriteLine("Full Uri Address", fullUri.ToString());
 
             // The WebClient is disposed as soon as UploadDataAsync has been started, before the
             // upload has finished.
@@ -607,7 +606,7 @@ namespace AppsApiWrapper
             DebugOutput.WriteLine("Request JSON", Encoding.UTF8.GetString(data));
             
             Uri fullUri = new Uri(string.Format("{0}/{1}", uri, methodName));
-            DebugOutput.WriteLine("Full Uri Address", uri.ToString());
+            DebugOutput.WriteLine("Full Uri Address", fullUri.ToString());
 
             using (var wc = new WebClient())
             {

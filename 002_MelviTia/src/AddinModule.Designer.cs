@@ -4,6 +4,7 @@ namespace MelviTia
   using System.ComponentModel;
   using System.Drawing;
   using System.Windows.Forms;
+  using Outlook = Microsoft.Office.Interop.Outlook;
   [System.Runtime.InteropServices.ProgIdAttribute("MelviTia.AddinModule")]
   [System.Runtime.InteropServices.GuidAttribute("ABEA42FA-6965-4D05-B0FA-21917C7C1543")]
   public partial class AddinModule : AddinExpress.MSO.ADXAddinModule

@@ -111,8 +111,8 @@ namespace MelviTia
             item.GetType().InvokeMember("Body", BindingFlags.SetProperty, null, item, new object[] { ProcessTokens(din, ApiSettings.Default.FC_BodyTemplate) });
             // Release the COM references taken here so Outlook does not keep the item and
             // inspector alive after the handler returns.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(inspector);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(item)) System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(inspector)) System.Runtime.InteropServices.Marshal.ReleaseComObject(inspector);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace MelviTia
                 oNewAppointment.Location = ProcessTokens(ApiSettings.Default.FC_LocationTemplate);
                 oNewAppointment.Body = ProcessTokens(ApiSettings.Default.FC_BodyTemplate);
                 oNewAppointment.Display();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oNewAppointment);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(oNewAppointment)) System.Runtime.InteropServices.Marshal.ReleaseComObject(oNewAppointment);
             }
             else
             {
@@ -184,12 +184,12 @@ namespace MelviTia
                 {
                     switch (din.DINType)
                     {
-                        case DINType.StandardConferenceCall:
+                        case DINType.Toll:
                             {
                                 SetStandardEnabled(true);
                                 break;
                             }
-                        case DINType.PremiumConferenceCall:
+                        case DINType.TollFree:
                             {
                                 SetPremiumEnabled(true);
                                 break;
@@ -213,12 +213,12 @@ namespace MelviTia
         {
             // First throws when no dial-in number of this type exists, and FC_AccountInfo must
             // already be set; ManageButtons disables this button in that case.
-            PopulateAppointment(ApiSettings.Default.FC_AccountInfo.DialInInformation.First(delegate(DialInNumber d) { return d.DINType == DINType.PremiumConferenceCall; }));
+            PopulateAppointment(ApiSettings.Default.FC_AccountInfo.DialInInformation.First(delegate(DialInNumber d) { return d.DINType == DINType.TollFree; }));
         }
 
         internal void adxRbnBtnStandard_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-            PopulateAppointment(ApiSettings.Default.FC_AccountInfo.DialInInformation.First(delegate(DialInNumber d) { return d.DINType == DINType.StandardConferenceCall; }));
+            PopulateAppointment(ApiSettings.Default.FC_AccountInfo.DialInInformation.First(delegate(DialInNumber d) { return d.DINType == DINType.Toll; }));
         }
 
         internal void adxBtnScheduleConference_Click(object sender) { ShowConference(); }
@@ -304,9 +304,9 @@ namespace MelviTia
             PopulateAppointment(ApiSettings.Default.FC_AccountInfo.DialInInformation.First(delegate(DialInNumber d) { return d.DINType == dinType; }));
         }
 
-        internal void adxCmdBarSchedulePremium_Click(object sender) { PopulateAppointment(DINType.PremiumConferenceCall); }
+        internal void adxCmdBarSchedulePremium_Click(object sender) { PopulateAppointment(DINType.TollFree); }
 
-        internal void adxCmdBarScheduleStandard_Click(object sender) { PopulateAppointment(DINType.StandardConferenceCall); }
+        internal void adxCmdBarScheduleStandard_Click(object sender) { PopulateAppointment(DINType.Toll); }
 
         internal void adxCommandBardBtnInspMenu_Click(object sender)
         { 
@@ -318,9 +318,9 @@ namespace MelviTia
                 ShowSettings();
         }
 
-        internal void adxCommandBarPopInspPremium_Click(object sender) { PopulateAppointment(DINType.PremiumConferenceCall); }
+        internal void adxCommandBarPopInspPremium_Click(object sender) { PopulateAppointment(DINType.TollFree); }
 
-        internal void adxCommandBarPopInspStandard_Click(object sender) { PopulateAppointment(DINType.StandardConferenceCall); }
+        internal void adxCommandBarPopInspStandard_Click(object sender) { PopulateAppointment(DINType.Toll); }
 
         internal void adxCommandBarPopInspSettings_Click(object sender) { ShowSettings(); }
         #endregion 2003 and 2007 Events

@@ -158,8 +158,10 @@ namespace Tests
         }
 
         [Fact]
-        public void SignInFailuresShowTheServiceOrTheLibraryMessage()
+        public void SignInFailuresShowTheServiceOrTheLibraryMessageAndTheEventLogGetsTheError()
         {
+            var eventLog = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + eventLog);
             var addin = Load();
             Run(addin, "adxRibbonDialogBoxLauncher2", form =>
             {
@@ -170,8 +172,12 @@ namespace Tests
                 SignIn(form);
                 Assert.Equal("Remote Application Exception while while processing Authenticate()", Find<Label>(form, "lblStatus").Text);
             });
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
             Assert.Null(ApiSettings.Default.FC_AccountInfo);
             Assert.False(addin.adxRbnBtnPremium.Enabled);
+            var entry = File.ReadAllText(Directory.GetFiles(eventLog, "*.log", SearchOption.AllDirectories).Single());
+            Assert.Contains("Source: Outlook", entry);
+            Assert.Contains("Exception Encountered.", entry);
         }
 
         [Fact]

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Threading;
 using AppsApiWrapper;
 using Xunit;
@@ -62,12 +65,19 @@ namespace Tests
         }
 
         [Fact]
-        public void NewAccountSignsIn()
+        public void NewAccountSignsInAndKeepsItsSecretsOutOfTheDebugOutput()
         {
-            NewAccount(api, "ann@example.com");
+            var debug = new List<string>();
+            Api.DebugOutput.SetDebugHandler(debug.Add);
+            var keyed = new Api(new Uri(standIn.Uri("SecureService")), new Uri(standIn.Uri("StandardService")), "license-key", "protected-key");
+            NewAccount(keyed, "ann@example.com");
+            Api.DebugOutput.SetDebugHandler(null);
+
             Assert.Equal("success", message);
-            Assert.True(api.Authenticated);
-            Assert.NotNull(api.GetSessionToken());
+            Assert.True(keyed.Authenticated);
+            Assert.NotNull(keyed.GetSessionToken());
+            Assert.Contains(debug, line => line.StartsWith("Request JSON: "));
+            Assert.DoesNotContain(debug, line => line.Contains("secret") || line.Contains("license-key") || line.Contains("protected-key"));
         }
 
         [Fact]
@@ -82,6 +92,13 @@ namespace Tests
             Assert.Equal("ann@example.com", account.EmailAddress);
             Assert.Equal(new[] { DINType.Toll, DINType.TollFree }, account.DialInInformation.Select(d => d.DINType).ToArray());
             Assert.All(account.DialInInformation, d => Assert.Equal(d.DINType + "_" + d.AccessCode, d.DINKey));
+
+            // The dial-in types are in the data contract, so the account also goes through its XML form.
+            var xml = new DataContractSerializer(typeof(GetAccountResponse), Api.KnownTypes);
+            var stream = new MemoryStream();
+            xml.WriteObject(stream, account);
+            stream.Position = 0;
+            Assert.Equal(new[] { DINType.Toll, DINType.TollFree }, ((GetAccountResponse)xml.ReadObject(stream)).DialInInformation.Select(d => d.DINType).ToArray());
         }
 
         [Fact]
@@ -143,7 +160,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BeginInvokeHandsTheResponseOrTheTransportErrorToTheHandler()
+        public void BeginInvokeHandsTheResponseOrAnErrorToTheHandler()
         {
             NewAccount(api, "ann@example.com");
             var request = new GetAccountRequestData { SessionToken = api.GetSessionToken() };
@@ -162,6 +179,22 @@ namespace Tests
             api.BeginInvoke<GetAccountResponse, GetAccountRequestData>(StandIn.Unreachable("StandardService"), request, (req, resp) => { received = resp; done.Set(); });
 
             Assert.True(done.WaitOne(10000));
+            Assert.False(received.Success);
+            Assert.Equal(-1, received.Result);
+            Assert.Equal(request.RequestId, received.RequestId);
+
+            // A reply that is not JSON reaches the handler the same way.
+            done.Reset();
+            received = null;
+            var notJson = new HttpListener();
+            var address = string.Format("http://localhost:{0}/", StandIn.FreePort());
+            notJson.Prefixes.Add(address);
+            notJson.Start();
+            notJson.BeginGetContext(r => { var c = notJson.EndGetContext(r); c.Response.OutputStream.Write(new[] { (byte)'<' }, 0, 1); c.Response.Close(); }, null);
+            api.BeginInvoke<GetAccountResponse, GetAccountRequestData>(new Uri(address + "StandardService"), request, (req, resp) => { received = resp; done.Set(); });
+
+            Assert.True(done.WaitOne(10000));
+            notJson.Close();
             Assert.False(received.Success);
             Assert.Equal(-1, received.Result);
             Assert.Equal(request.RequestId, received.RequestId);

@@ -5,6 +5,7 @@ using System.Net;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.ServiceModel.Web;
 
@@ -554,7 +555,7 @@ namespace AppsApiWrapper
             DebugOutput.WriteLine(string.Format("Executing Async API Request: Method {0} on Service {1}", methodName, uri));
             var data = JSONSerializeToBytes(new RequestWrapper<TReq>(request));
             
-            DebugOutput.WriteLine("Request JSON", Encoding.UTF8.GetString(data));
+            DebugOutput.WriteLine("Request JSON", HideSecrets(Encoding.UTF8.GetString(data)));
             
             Uri fullUri = new Uri(string.Format("{0}/{1}", uri, methodName));
             DebugOutput.WriteLine("Full Uri Address", fullUri.ToString());
@@ -579,11 +580,14 @@ namespace AppsApiWrapper
                                                       var responseBytes = e.Result;
                                                       InternetAvailableAsOf = DateTime.Now;
                                                       DebugOutput.WriteLine("Response Bytes", Encoding.UTF8.GetString(responseBytes));
-                                                      // Exceptions thrown by deserialization or by the
-                                                      // handler occur on the completion callback and are
-                                                      // not passed back to the caller.
-                                                      var wrapper = JSONDeserialize<ResponseWrapper<TResp>>(responseBytes);
-                                                      handler(request, wrapper.d);
+                                                      // A reply that can't be read reaches the handler as a
+                                                      // transport error does. Exceptions thrown by the handler
+                                                      // occur on the completion callback and are not passed
+                                                      // back to the caller.
+                                                      TResp response;
+                                                      try { response = JSONDeserialize<ResponseWrapper<TResp>>(responseBytes).d; }
+                                                      catch (Exception ex) { response = new TResp { Message = ex.Message, RequestId = request.RequestId, Result = -1, Success = false }; }
+                                                      handler(request, response);
                                                   }
                                               };
 
@@ -603,7 +607,7 @@ namespace AppsApiWrapper
             DebugOutput.WriteLine(string.Format("Executing Sync API Request: Method {0} on Service {1}", methodName, uri));
             var data = JSONSerializeToBytes(new RequestWrapper<TReq>(request));
 
-            DebugOutput.WriteLine("Request JSON", Encoding.UTF8.GetString(data));
+            DebugOutput.WriteLine("Request JSON", HideSecrets(Encoding.UTF8.GetString(data)));
             
             Uri fullUri = new Uri(string.Format("{0}/{1}", uri, methodName));
             DebugOutput.WriteLine("Full Uri Address", fullUri.ToString());
@@ -699,6 +703,14 @@ namespace AppsApiWrapper
             typeof(ExceptionDataItem),
             typeof(ExceptionReport),
         };
+
+        /// <summary>
+        /// The password and the license and protected keys are written to the debug output as "***".
+        /// </summary>
+        private static string HideSecrets(string json)
+        {
+            return Regex.Replace(json, "\"(Password|LicenseKey|ProtectedKey)\":\"(\\\\.|[^\"\\\\])*\"", "\"$1\":\"***\"");
+        }
 
         public static string JSONSerialize(object graph)
         {

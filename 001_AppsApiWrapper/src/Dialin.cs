@@ -59,8 +59,11 @@ namespace AppsApiWrapper
     [DataContract(Namespace = "")]
     public enum DINType
     {
+        [EnumMember]
         Unknown,
+        [EnumMember]
         Toll,
+        [EnumMember]
         TollFree
     }
 }

@@ -31,9 +31,8 @@ namespace MelviTia
             // when none is ticked.
             if (checkbox.Checked) {
                 foreach (var fk in Checkboxes) {
-                    // Boxes are told apart by Name, so a box sharing the ticked box's Name stays
-                    // ticked. Unticking here re-enters this handler and takes the unticked path.
-                    if (checkbox.Name != fk.Name)
+                    // Unticking here re-enters this handler and takes the unticked path.
+                    if (checkbox != fk)
                         fk.Checked = false;
                 }
                 SelectedCheckBox = checkbox;

@@ -417,9 +417,7 @@ namespace AppsApiWrapper
                 // session token.
                 var request = new GetAccountRequestData { SessionToken = GetSessionToken() };
                 PopulateRequest(request);
-                var response = Invoke<GetAccountResponse, GetAccountRequestData>(StandardService, request);
-
-                return response;
+                return Invoke<GetAccountResponse, GetAccountRequestData>(StandardService, request);
             }
             catch (Exception e)
             {
@@ -513,8 +511,7 @@ namespace AppsApiWrapper
         {
             // Every call gives the request a fresh id, which lets a response be matched to its
             // request through RequestId.
-            var guid = Guid.NewGuid();
-            req.RequestId = guid.ToString();
+            req.RequestId = Guid.NewGuid().ToString();
         }
 
         public TResp InvokeStandard<TResp, TReq>(TReq request)
@@ -620,8 +617,7 @@ namespace AppsApiWrapper
                 var responseBytes = wc.UploadData(fullUri, "POST", data);
                 InternetAvailableAsOf = DateTime.Now;
                 DebugOutput.WriteLine("Response Bytes", Encoding.UTF8.GetString(responseBytes));
-                var wrapper = JSONDeserialize<ResponseWrapper<TResp>>(responseBytes);
-                return wrapper.d;
+                return JSONDeserialize<ResponseWrapper<TResp>>(responseBytes).d;
             }
         }
 

@@ -347,8 +347,8 @@ namespace MelviTia
             var oWebBar = oBars["Web"];
             // Looks up the combo box with control id 1740 on the "Web" command bar and sets its
             // Text to the url, instead of starting an external process as the base method does.
-            var oAddressControl = oWebBar.FindControl((object)Office.MsoControlType.msoControlAutoCompleteCombo,
-                                                        (object)1740, null, false, false);
+            var oAddressControl = oWebBar.FindControl(Office.MsoControlType.msoControlAutoCompleteCombo,
+                                                        1740, null, false, false);
 
             var oAddress = (Office.CommandBarComboBox)oAddressControl;
             oAddress.Text = url;

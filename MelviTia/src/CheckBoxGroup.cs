@@ -30,10 +30,10 @@ namespace MelviTia
             // Unticking a box does nothing, so SelectedCheckBox keeps the last ticked box even
             // when none is ticked.
             if (checkbox.Checked) {
-                foreach (var fk in Checkboxes) {
+                foreach (var ck in Checkboxes) {
                     // Unticking here re-enters this handler and takes the unticked path.
-                    if (checkbox != fk)
-                        fk.Checked = false;
+                    if (checkbox != ck)
+                        ck.Checked = false;
                 }
                 SelectedCheckBox = checkbox;
                 if (SelectedCheckboxChanged != null)
